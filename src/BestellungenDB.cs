@@ -45,6 +45,49 @@
         }
 
         /// <summary>
+        /// The Id of the argument is not written. Returns the ID of the new row, the highest one.
+        /// </summary>
+        public int insert(Bestellung neuBestellung)
+        {
+            object ausgabe = null;
+            this.sqlAbfrage.CommandText = "INSERT INTO Bestellungen (gast, kuchen, menge, bestelldatum, gesamtpreis, bezahlt, geliefert, letzterzugriff) " +
+                                          "VALUES (@gast, @kuchen, @menge, @bestelldatum, @gesamtpreis, @bezahlt, @geliefert, @letzterzugriff);";
+            this.sqlAbfrage.Parameters.Clear();
+            this.sqlAbfrage.Parameters.AddWithValue("@gast", neuBestellung.GaesteId);
+            this.sqlAbfrage.Parameters.AddWithValue("@kuchen", neuBestellung.KuchenId);
+            this.sqlAbfrage.Parameters.AddWithValue("@menge", neuBestellung.Menge);
+            this.sqlAbfrage.Parameters.AddWithValue("@bestelldatum", neuBestellung.Bestelldatum);
+            this.sqlAbfrage.Parameters.AddWithValue("@gesamtpreis", neuBestellung.Gesamtpreis);
+            this.sqlAbfrage.Parameters.AddWithValue("@bezahlt", neuBestellung.Bezahlt);
+            this.sqlAbfrage.Parameters.AddWithValue("@geliefert", neuBestellung.Geliefert);
+            this.sqlAbfrage.Parameters.AddWithValue("@letzterzugriff", neuBestellung.Letzterzugriff);
+            sqlAbfrage.ExecuteNonQuery();
+            this.sqlAbfrage.CommandText = "SELECT MAX(ID) FROM Bestellungen;";
+            this.sqlAbfrage.Parameters.Clear();
+            ausgabe = sqlAbfrage.ExecuteScalar();
+            return Convert.ToInt32(ausgabe);
+        }
+
+        public void update(Bestellung aktBestellung)
+        {
+            this.sqlAbfrage.CommandText = "UPDATE Bestellungen " +
+                                          "SET gast = @gast, kuchen = @kuchen, menge = @menge, bestelldatum = @bestelldatum, " +
+                                          "    gesamtpreis = @gesamtpreis, bezahlt = @bezahlt, geliefert = @geliefert, letzterzugriff = @letzterzugriff " +
+                                          "WHERE id = @id;";
+            this.sqlAbfrage.Parameters.Clear();
+            this.sqlAbfrage.Parameters.AddWithValue("@gast", aktBestellung.GaesteId);
+            this.sqlAbfrage.Parameters.AddWithValue("@kuchen", aktBestellung.KuchenId);
+            this.sqlAbfrage.Parameters.AddWithValue("@menge", aktBestellung.Menge);
+            this.sqlAbfrage.Parameters.AddWithValue("@bestelldatum", aktBestellung.Bestelldatum);
+            this.sqlAbfrage.Parameters.AddWithValue("@gesamtpreis", aktBestellung.Gesamtpreis);
+            this.sqlAbfrage.Parameters.AddWithValue("@bezahlt", aktBestellung.Bezahlt);
+            this.sqlAbfrage.Parameters.AddWithValue("@geliefert", aktBestellung.Geliefert);
+            this.sqlAbfrage.Parameters.AddWithValue("@letzterzugriff", aktBestellung.Letzterzugriff);
+            this.sqlAbfrage.Parameters.AddWithValue("@id", aktBestellung.Id);
+            sqlAbfrage.ExecuteNonQuery();
+        }
+
+        /// <summary>
         /// Id is set from the argument, not read from the row. If no row matches, Read returns
         /// false and the GetInt32 call throws InvalidOperationException. A NULL in any column
         /// throws as well.

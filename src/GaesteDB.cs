@@ -135,6 +135,47 @@ public class GaesteDB : IDisposable
         erzwingeListenaufbau();
     }
     /// <summary>
+    /// The Id of the argument is not written. Returns the ID of the new row, the highest one.
+    /// </summary>
+    public Int32 insert(Gast neuGast)
+    {
+        Object sqlergebnis = null;
+        sqlAbfrage.CommandText = "INSERT INTO Gaeste (gastname, vorname, kurzgast, einrichtung, telefon, letzterzugriff) " +
+                                 "VALUES (@gastname, @vorname, @kurzgast, @einrichtung, @telefon, @letzterzugriff);";
+        sqlAbfrage.Parameters.Clear();
+        sqlAbfrage.Parameters.AddWithValue("@gastname", neuGast.Gastname);
+        sqlAbfrage.Parameters.AddWithValue("@vorname", neuGast.Vorname);
+        sqlAbfrage.Parameters.AddWithValue("@kurzgast", neuGast.Kurzname);
+        sqlAbfrage.Parameters.AddWithValue("@einrichtung", neuGast.Einrichtung);
+        sqlAbfrage.Parameters.AddWithValue("@telefon", neuGast.Telefon);
+        sqlAbfrage.Parameters.AddWithValue("@letzterzugriff", neuGast.Letzterzugriff);
+        sqlAbfrage.ExecuteNonQuery();
+        sqlAbfrage.CommandText = "SELECT MAX(ID) FROM Gaeste;";
+        sqlAbfrage.Parameters.Clear();
+        sqlergebnis = sqlAbfrage.ExecuteScalar();
+        // The cached list lacks the new guest, so it is rebuilt as after del.
+        erzwingeListenaufbau();
+        return Convert.ToInt32(sqlergebnis);
+    }
+    public void update(Gast aktGast)
+    {
+        sqlAbfrage.CommandText = "UPDATE Gaeste " +
+                                 "SET gastname = @gastname, vorname = @vorname, kurzgast = @kurzgast, " +
+                                 "    einrichtung = @einrichtung, telefon = @telefon, letzterzugriff = @letzterzugriff " +
+                                 "WHERE id = @id;";
+        sqlAbfrage.Parameters.Clear();
+        sqlAbfrage.Parameters.AddWithValue("@gastname", aktGast.Gastname);
+        sqlAbfrage.Parameters.AddWithValue("@vorname", aktGast.Vorname);
+        sqlAbfrage.Parameters.AddWithValue("@kurzgast", aktGast.Kurzname);
+        sqlAbfrage.Parameters.AddWithValue("@einrichtung", aktGast.Einrichtung);
+        sqlAbfrage.Parameters.AddWithValue("@telefon", aktGast.Telefon);
+        sqlAbfrage.Parameters.AddWithValue("@letzterzugriff", aktGast.Letzterzugriff);
+        sqlAbfrage.Parameters.AddWithValue("@id", aktGast.Id);
+        sqlAbfrage.ExecuteNonQuery();
+        // Kurzname and Einrichtung show in the cached list, so it is rebuilt.
+        erzwingeListenaufbau();
+    }
+    /// <summary>
     /// Vorname and Telefon may be NULL and then stay unset on the returned Gast. The other columns
     /// are read directly.
     /// </summary>

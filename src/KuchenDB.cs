@@ -213,6 +213,70 @@
         }
 
         /// <summary>
+        /// The Id of the argument is not written. Returns the ID of the new row, the highest one.
+        /// </summary>
+        public int insert(Kuchen neuKuchen)
+        {
+            object ausgabe = null;
+            this.sqlAbfrage.CommandText = "INSERT INTO Kuchen (anbieter, sorte, kurzkuchen, beschreibung, abgabedatum, anzahl, preis, diabetikergeeignet, letzterzugriff) " +
+                                          "VALUES (@anbieter, @sorte, @kurzkuchen, @beschreibung, @abgabedatum, @anzahl, @preis, @diabetikergeeignet, @letzterzugriff);";
+            this.sqlAbfrage.Parameters.Clear();
+            this.sqlAbfrage.Parameters.AddWithValue("@anbieter", neuKuchen.Anbieter);
+            this.sqlAbfrage.Parameters.AddWithValue("@sorte", neuKuchen.Sorte);
+            this.sqlAbfrage.Parameters.AddWithValue("@kurzkuchen", neuKuchen.Kurzkuchen);
+            this.sqlAbfrage.Parameters.AddWithValue("@beschreibung", neuKuchen.Beschreibung);
+            this.sqlAbfrage.Parameters.AddWithValue("@abgabedatum", neuKuchen.Abgabedatum);
+            this.sqlAbfrage.Parameters.AddWithValue("@anzahl", neuKuchen.Anzahl);
+            this.sqlAbfrage.Parameters.AddWithValue("@preis", neuKuchen.Preis);
+            this.sqlAbfrage.Parameters.AddWithValue("@diabetikergeeignet", neuKuchen.Diabetikergeeignet);
+            this.sqlAbfrage.Parameters.AddWithValue("@letzterzugriff", neuKuchen.Letzterzugriff);
+            sqlAbfrage.ExecuteNonQuery();
+            this.sqlAbfrage.CommandText = "SELECT MAX(ID) FROM Kuchen;";
+            this.sqlAbfrage.Parameters.Clear();
+            ausgabe = sqlAbfrage.ExecuteScalar();
+            // The offer list lacks the new cake, so the cache is dropped as in del.
+            this.erzwingeListenaufbau();
+            return Convert.ToInt32(ausgabe);
+        }
+
+        public void update(Kuchen aktKuchen)
+        {
+            this.sqlAbfrage.CommandText = "UPDATE Kuchen " +
+                                          "SET anbieter = @anbieter, sorte = @sorte, kurzkuchen = @kurzkuchen, beschreibung = @beschreibung, " +
+                                          "    abgabedatum = @abgabedatum, anzahl = @anzahl, preis = @preis, diabetikergeeignet = @diabetikergeeignet, " +
+                                          "    letzterzugriff = @letzterzugriff " +
+                                          "WHERE id = @id;";
+            this.sqlAbfrage.Parameters.Clear();
+            this.sqlAbfrage.Parameters.AddWithValue("@anbieter", aktKuchen.Anbieter);
+            this.sqlAbfrage.Parameters.AddWithValue("@sorte", aktKuchen.Sorte);
+            this.sqlAbfrage.Parameters.AddWithValue("@kurzkuchen", aktKuchen.Kurzkuchen);
+            this.sqlAbfrage.Parameters.AddWithValue("@beschreibung", aktKuchen.Beschreibung);
+            this.sqlAbfrage.Parameters.AddWithValue("@abgabedatum", aktKuchen.Abgabedatum);
+            this.sqlAbfrage.Parameters.AddWithValue("@anzahl", aktKuchen.Anzahl);
+            this.sqlAbfrage.Parameters.AddWithValue("@preis", aktKuchen.Preis);
+            this.sqlAbfrage.Parameters.AddWithValue("@diabetikergeeignet", aktKuchen.Diabetikergeeignet);
+            this.sqlAbfrage.Parameters.AddWithValue("@letzterzugriff", aktKuchen.Letzterzugriff);
+            this.sqlAbfrage.Parameters.AddWithValue("@id", aktKuchen.Id);
+            sqlAbfrage.ExecuteNonQuery();
+            // The offer list shows the short name and the provider, which may have changed.
+            this.erzwingeListenaufbau();
+        }
+
+        /// <summary>
+        /// Adds vorratsanpassung to the cake's stock; a negative amount takes pieces away.
+        /// </summary>
+        public void setVorrat(int kuchenid, int vorratsanpassung)
+        {
+            this.sqlAbfrage.CommandText = "UPDATE Kuchen " +
+                                          "SET anzahl = anzahl + @vorratsanpassung " +
+                                          "WHERE id = @kuchenid;";
+            this.sqlAbfrage.Parameters.Clear();
+            this.sqlAbfrage.Parameters.AddWithValue("vorratsanpassung", vorratsanpassung);
+            this.sqlAbfrage.Parameters.AddWithValue("kuchenid", kuchenid);
+            sqlAbfrage.ExecuteNonQuery();
+        }
+
+        /// <summary>
         /// Id is taken from the argument. If no row matches, the first GetString throws
         /// InvalidOperationException. A NULL beschreibung leaves Beschreibung null rather than "".
         /// </summary>
