@@ -25,6 +25,8 @@ namespace KuchenBasar {
         // guarantees.
         this.refreshGaesteDaten();
         this.refreshKuchenDaten();
+        // Binds the order's combo boxes, which an empty order grid would leave unbound.
+        this.selectBestellungenElement_Click(new object(), new EventArgs());
         this.refreshBestellungenDaten();
       }
       catch
@@ -617,6 +619,7 @@ namespace KuchenBasar {
       this.labelBestellungenDatum.Text = "Bestelldatum";
       // dateTimePickerBestellungenDatum
       this.dateTimePickerBestellungenDatum.DropDownAlign = LeftRightAlignment.Right;
+      this.dateTimePickerBestellungenDatum.CustomFormat = "dd.MMM.yyyy, HH:mm:ss";
       this.dateTimePickerBestellungenDatum.Format = DateTimePickerFormat.Custom;
       this.dateTimePickerBestellungenDatum.Location = new Point(192, 139);
       this.dateTimePickerBestellungenDatum.Name = "dateTimePickerBestellungenDatum";
@@ -1118,6 +1121,47 @@ namespace KuchenBasar {
     // FormMain.schliessenBestellungenBoxen
 
 
+    private void selectBestellungenElement_Click(object sender, EventArgs e)
+    {
+      Bestellung bestellung = null;
+
+      // The combo boxes are bound before anything is selected, because schliessenBestellungenBoxen
+      // sets their index 0. A rebuilt list is the same List object, so the DataSource is emptied
+      // first, or the combo box would not show the new entries.
+      if (this.dbAssistent.changedGaesteList())
+      {
+        this.comboBoxBestellungenGaesteID.DataSource = null;
+        this.comboBoxBestellungenGaesteID.DataSource = this.dbAssistent.getGaesteList();
+      }
+      if (this.dbAssistent.changedKuchenList())
+      {
+        this.comboBoxBestellungenKuchenID.DataSource = null;
+        this.comboBoxBestellungenKuchenID.DataSource = this.dbAssistent.getKuchenList();
+      }
+      if (this.dataGridViewBestellungen.SelectedRows.Count > 0)
+      {
+        this.aktBestellungenID = this.bestimmeDataGridViewIndex(this.dataGridViewBestellungen);
+        bestellung = this.dbAssistent.getBestellung(this.aktBestellungenID);
+        this.comboBoxBestellungenGaesteID.SelectedIndex = this.dbAssistent.IndexFromIdGaeste(bestellung.GaesteId);
+        // Changing the cake fires its handler, which limits Menge to the stock of that cake.
+        this.comboBoxBestellungenKuchenID.SelectedIndex = this.dbAssistent.IndexFromIdKuchen(bestellung.KuchenId);
+        this.dateTimePickerBestellungenDatum.Value = Convert.ToDateTime(bestellung.Bestelldatum);
+        // Maximum is set to the stored quantity first so that Value can take it. The maximum is
+        // then the stock plus this order's quantity.
+        decimal bMenge = Convert.ToDecimal(bestellung.Menge);
+        this.numericUpDownBestellungenMenge.Maximum = bMenge;
+        this.numericUpDownBestellungenMenge.Value = bMenge;
+        this.setzeBestellungenMenge(bestellung.KuchenId, false);
+        // The stored total is shown, not the one the quantity handler computed.
+        this.numericUpDownBestellungenPreis.Value = Convert.ToDecimal(bestellung.Gesamtpreis);
+        this.checkBoxBestellungenBezahlt.Checked = bestellung.Bezahlt;
+        this.checkBoxBestellungenGeliefert.Checked = bestellung.Geliefert;
+        this.oeffnenBestellungenBoxen();
+      }
+    }
+    // FormMain.selectBestellungenElement_Click
+
+
     private bool komplexePlausisBestellungen()
     {
       int aktIndex = 0;
@@ -1409,6 +1453,33 @@ namespace KuchenBasar {
       this.buttonKuchenLoeschen.Enabled = false;
     }
     // FormMain.schliessenKuchenBoxen
+
+
+    private void selectKuchenElement_Click(object sender, EventArgs e)
+    {
+      Kuchen kuchen = null;
+
+      // As for the guests: SelectionChanged also fires while the grid is rebound or emptied.
+      if (this.dataGridViewKuchen.SelectedRows.Count > 0)
+      {
+        this.aktKuchenID = this.bestimmeDataGridViewIndex(this.dataGridViewKuchen);
+        kuchen = this.dbAssistent.getKuchen(this.aktKuchenID);
+        if (kuchen != null)
+        {
+          this.textBoxKuchenAnbieter.Text = kuchen.Anbieter;
+          this.textBoxKuchenSorte.Text = this.dbAssistent.getSorte(this.aktKuchenID);
+          this.textBoxKuchenKurzName.Text = kuchen.Kurzkuchen;
+          this.textBoxKuchenBeschreibung.Text = kuchen.Beschreibung;
+          this.textBoxKuchenAbgabedatum.Text = Convert.ToString(kuchen.Abgabedatum);
+          this.textBoxKuchenAnzahl.Text = Convert.ToString(kuchen.Anzahl);
+          this.textBoxKuchenPreis.Text = Convert.ToString(kuchen.Preis);
+          this.textBoxKuchenBestellt.Text = Convert.ToString(this.dbAssistent.getKuchenBestellungenGesamt(this.aktKuchenID));
+          this.textBoxKuchenDiabetikergeeignet.Text = Convert.ToString(kuchen.Diabetikergeeignet);
+        }
+        this.oeffnenKuchenBoxen();
+      }
+    }
+    // FormMain.selectKuchenElement_Click
 
 
     private void buttonKuchenAendern_Click(object sender, EventArgs e)
