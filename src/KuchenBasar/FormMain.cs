@@ -1126,17 +1126,16 @@ namespace KuchenBasar {
       Bestellung bestellung = null;
 
       // The combo boxes are bound before anything is selected, because schliessenBestellungenBoxen
-      // sets their index 0. A rebuilt list is the same List object, so the DataSource is emptied
-      // first, or the combo box would not show the new entries.
+      // sets their index 0. A rebuilt list is the same List object, cleared and filled again, so
+      // each binding takes a copy; bound to the same object, the combo box would keep the position
+      // it had in the old list.
       if (this.dbAssistent.changedGaesteList())
       {
-        this.comboBoxBestellungenGaesteID.DataSource = null;
-        this.comboBoxBestellungenGaesteID.DataSource = this.dbAssistent.getGaesteList();
+        this.comboBoxBestellungenGaesteID.DataSource = new List<string>(this.dbAssistent.getGaesteList());
       }
       if (this.dbAssistent.changedKuchenList())
       {
-        this.comboBoxBestellungenKuchenID.DataSource = null;
-        this.comboBoxBestellungenKuchenID.DataSource = this.dbAssistent.getKuchenList();
+        this.comboBoxBestellungenKuchenID.DataSource = new List<string>(this.dbAssistent.getKuchenList());
       }
       if (this.dataGridViewBestellungen.SelectedRows.Count > 0)
       {
