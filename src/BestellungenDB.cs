@@ -103,19 +103,24 @@
                                           "WHERE id = @id;";
             this.sqlAbfrage.Parameters.Clear();
             this.sqlAbfrage.Parameters.AddWithValue("@id", aktid);
-            // If a read throws, the reader is left open and the shared command cannot run another
-            // reader until it is closed.
+            // The reader is closed even when a read throws, so the shared command can run again.
             reader = this.sqlAbfrage.ExecuteReader();
-            reader.Read();
-            aktBestellung.GaesteId = reader.GetInt32(0);
-            aktBestellung.KuchenId = reader.GetInt32(1);
-            aktBestellung.Menge = reader.GetInt32(2);
-            DateTime bestelldatumDT = reader.GetDateTime(3);
-            aktBestellung.Bestelldatum = bestelldatumDT;
-            aktBestellung.Gesamtpreis = reader.GetDouble(4);
-            aktBestellung.Bezahlt = reader.GetBoolean(5);
-            aktBestellung.Geliefert = reader.GetBoolean(6);
-            reader.Close();
+            try
+            {
+                reader.Read();
+                aktBestellung.GaesteId = reader.GetInt32(0);
+                aktBestellung.KuchenId = reader.GetInt32(1);
+                aktBestellung.Menge = reader.GetInt32(2);
+                DateTime bestelldatumDT = reader.GetDateTime(3);
+                aktBestellung.Bestelldatum = bestelldatumDT;
+                aktBestellung.Gesamtpreis = reader.GetDouble(4);
+                aktBestellung.Bezahlt = reader.GetBoolean(5);
+                aktBestellung.Geliefert = reader.GetBoolean(6);
+            }
+            finally
+            {
+                reader.Close();
+            }
             return aktBestellung;
         }
 

@@ -20,8 +20,8 @@ public class EinrichtungenDB : IDisposable
     }
 
     /// <summary>
-    /// Reads Einrichtungen only on the first call and returns the same cached list afterwards.
-    /// dictlist stays null until then.
+    /// Reads Einrichtungen until one call has read the whole table and returns the same cached list
+    /// afterwards. dictlist stays null until the first call.
     /// </summary>
     public List<String> getList()
     {
@@ -29,19 +29,27 @@ public class EinrichtungenDB : IDisposable
         String einrichtung = null;
         if (null == einrichtungenliste)
         {
-            einrichtungenliste = new List<string>();
+            List<string> liste = new List<string>();
             dictlist = new Dictionary<int, string>();
 
             sqlAbfrage.CommandText = "SELECT ID, einrichtung FROM Einrichtungen ORDER BY 1 ASC";
             dbReader = sqlAbfrage.ExecuteReader();
-            while (dbReader.Read())
+            try
             {
-                Int32 gefundeneID = dbReader.GetInt32(0);
-                einrichtung = dbReader.GetString(1);
-                einrichtungenliste.Add(einrichtung);
-                dictlist.Add(gefundeneID, einrichtung);
+                while (dbReader.Read())
+                {
+                    Int32 gefundeneID = dbReader.GetInt32(0);
+                    einrichtung = dbReader.GetString(1);
+                    liste.Add(einrichtung);
+                    dictlist.Add(gefundeneID, einrichtung);
+                }
             }
-            dbReader.Close();
+            finally
+            {
+                dbReader.Close();
+            }
+            // Kept only when the whole table was read, so a failed read is tried again next time.
+            einrichtungenliste = liste;
         }
         return einrichtungenliste;
     }

@@ -177,7 +177,8 @@ public class GaesteDB : IDisposable
     }
     /// <summary>
     /// Vorname and Telefon may be NULL and then stay unset on the returned Gast. The other columns
-    /// are read directly.
+    /// are read directly. Without a guest of that ID the result is null. The reader is closed
+    /// even when a read throws, so the shared command can run again.
     /// </summary>
     public Gast get(Int32 aktid)
     {
@@ -200,19 +201,28 @@ public class GaesteDB : IDisposable
         sqlAbfrage.Parameters.Clear();
         sqlAbfrage.Parameters.AddWithValue("@id", aktid);
         dbreader = sqlAbfrage.ExecuteReader();
-        dbreader.Read();
-        gast.Gastname = dbreader.GetString(0);
-        gast.Kurzname = dbreader.GetString(2);
-        gast.Einrichtung = dbreader.GetInt32(3);
-        // vorname auf null überprüfen
-        objVorname = dbreader.GetValue(1);
-        if (objVorname != System.DBNull.Value)
-        {gast.Vorname = dbreader.GetString(1);}
+        try
+        {
+            if (!dbreader.Read())
+            {
+                return null;
+            }
+            gast.Gastname = dbreader.GetString(0);
+            gast.Kurzname = dbreader.GetString(2);
+            gast.Einrichtung = dbreader.GetInt32(3);
+            // vorname auf null überprüfen
+            objVorname = dbreader.GetValue(1);
+            if (objVorname != System.DBNull.Value)
+            {gast.Vorname = dbreader.GetString(1);}
 
-        objTelefon = dbreader.GetValue(4);
-        if (objTelefon != System.DBNull.Value)
-        {gast.Telefon = dbreader.GetString(4);}
-        dbreader.Close();
+            objTelefon = dbreader.GetValue(4);
+            if (objTelefon != System.DBNull.Value)
+            {gast.Telefon = dbreader.GetString(4);}
+        }
+        finally
+        {
+            dbreader.Close();
+        }
         return gast;
     }
     /// <summary>

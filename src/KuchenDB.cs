@@ -277,8 +277,8 @@
         }
 
         /// <summary>
-        /// Id is taken from the argument. If no row matches, the first GetString throws
-        /// InvalidOperationException. A NULL beschreibung leaves Beschreibung null rather than "".
+        /// Id is taken from the argument. If no row matches, the result is null. A NULL beschreibung
+        /// leaves Beschreibung null rather than "". The reader is closed even when a read throws.
         /// </summary>
         public Kuchen get(int aktid)
         {
@@ -295,21 +295,30 @@
             this.sqlAbfrage.Parameters.Clear();
             this.sqlAbfrage.Parameters.AddWithValue("@id", aktid);
             reader = this.sqlAbfrage.ExecuteReader();
-            reader.Read();
-            aktKuchen.Anbieter = reader.GetString(0);
-            aktKuchen.Sorte = reader.GetInt32(1);
-            aktKuchen.Kurzkuchen = reader.GetString(2);
-            zaehler0 = reader.GetValue(3);
-            if (zaehler0 != System.DBNull.Value)
+            try
             {
-                aktKuchen.Beschreibung = reader.GetString(3);
+                if (!reader.Read())
+                {
+                    return null;
+                }
+                aktKuchen.Anbieter = reader.GetString(0);
+                aktKuchen.Sorte = reader.GetInt32(1);
+                aktKuchen.Kurzkuchen = reader.GetString(2);
+                zaehler0 = reader.GetValue(3);
+                if (zaehler0 != System.DBNull.Value)
+                {
+                    aktKuchen.Beschreibung = reader.GetString(3);
+                }
+                DateTime abgabedatumDT = reader.GetDateTime(4);
+                aktKuchen.Abgabedatum = abgabedatumDT;
+                aktKuchen.Anzahl = reader.GetInt32(5);
+                aktKuchen.Preis = reader.GetDouble(6);
+                aktKuchen.Diabetikergeeignet= reader.GetBoolean(7);
             }
-            DateTime abgabedatumDT = reader.GetDateTime(4);
-            aktKuchen.Abgabedatum = abgabedatumDT;
-            aktKuchen.Anzahl = reader.GetInt32(5);
-            aktKuchen.Preis = reader.GetDouble(6);
-            aktKuchen.Diabetikergeeignet= reader.GetBoolean(7);
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             return aktKuchen;
         }
 

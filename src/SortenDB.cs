@@ -4,8 +4,8 @@ using System.Text;
 using System.Data.OleDb;
 
 /// <summary>
-/// Caches the kinds read from Sorten; the list and dictlist are filled once per instance and never
-/// reloaded.
+/// Caches the kinds read from Sorten; the list and dictlist are filled once per instance and not
+/// reloaded after a complete read.
 /// </summary>
 public class SortenDB : IDisposable
 {
@@ -24,8 +24,9 @@ public class SortenDB : IDisposable
     }
 
     /// <summary>
-    /// Queries only on the first call, and later calls return the same list, so later table changes
-    /// stay invisible. Ordering by ID ascending makes list position follow ID order.
+    /// Queries only until one call has read the whole table, and later calls return the same list,
+    /// so later table changes stay invisible. Ordering by ID ascending makes list position follow
+    /// ID order.
     /// </summary>
     public List<String> getList()
     {
@@ -34,19 +35,27 @@ public class SortenDB : IDisposable
         if (null == backwarenliste)
         {
 
-            backwarenliste = new List<string>();
+            List<string> liste = new List<string>();
             dictlist = new Dictionary<Int32, String>();
 
             sqlAbfrage.CommandText = "SELECT ID, backwarensorte FROM Sorten ORDER BY 1 ASC";
             dbReader = sqlAbfrage.ExecuteReader();
-            while (dbReader.Read())
+            try
             {
-                Int32 gefundeneID = dbReader.GetInt32(0);
-                gefundeneBackwarenSorte = dbReader.GetString(1);
-                backwarenliste.Add(gefundeneBackwarenSorte);
-                dictlist.Add(gefundeneID, gefundeneBackwarenSorte);
+                while (dbReader.Read())
+                {
+                    Int32 gefundeneID = dbReader.GetInt32(0);
+                    gefundeneBackwarenSorte = dbReader.GetString(1);
+                    liste.Add(gefundeneBackwarenSorte);
+                    dictlist.Add(gefundeneID, gefundeneBackwarenSorte);
+                }
             }
-            dbReader.Close();
+            finally
+            {
+                dbReader.Close();
+            }
+            // Kept only when the whole table was read, so a failed read is tried again next time.
+            backwarenliste = liste;
         }
         return backwarenliste;
     }

@@ -70,6 +70,7 @@ namespace System.Data.OleDb
     public class OleDbCommand
     {
         private OleDbParameterCollection parameters = new OleDbParameterCollection();
+        private OleDbDataReader offenerReader;
 
         public OleDbConnection Connection { get; set; }
         public string CommandText { get; set; }
@@ -81,10 +82,15 @@ namespace System.Data.OleDb
 
         /// <summary>
         /// Every named placeholder becomes an anonymous one, so the n-th placeholder takes the
-        /// n-th parameter whatever the names say.
+        /// n-th parameter whatever the names say. As in OLE DB, the command runs nothing while a
+        /// reader it gave is still open.
         /// </summary>
         private SqliteCommand erzeugeBefehl()
         {
+            if (offenerReader != null && !offenerReader.IsClosed)
+            {
+                throw new InvalidOperationException("There is already an open DataReader associated with this Command which must be closed first.");
+            }
             SqliteCommand befehl = new SqliteCommand(Regex.Replace(CommandText, @"@\w+", "?"), Connection.sqlite);
             foreach (OleDbParameter parameter in parameters.liste)
             {
@@ -95,7 +101,8 @@ namespace System.Data.OleDb
 
         public OleDbDataReader ExecuteReader()
         {
-            return new OleDbDataReader(erzeugeBefehl().ExecuteReader());
+            offenerReader = new OleDbDataReader(erzeugeBefehl().ExecuteReader());
+            return offenerReader;
         }
 
         public int ExecuteNonQuery()
@@ -132,6 +139,11 @@ namespace System.Data.OleDb
         public void Close()
         {
             reader.Close();
+        }
+
+        internal bool IsClosed
+        {
+            get { return reader.IsClosed; }
         }
 
         public object GetValue(int ordinal)
