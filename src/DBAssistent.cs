@@ -129,7 +129,11 @@ public class DBAssistent : IDisposable
 
     public void deleteBestellung(Int32 aktid)
     {
+        // The deleted quantity goes back to the cake's stock, as updateBestellung gives back the
+        // old quantity.
+        Bestellung bestellung = bestellungenDB.get(aktid);
         bestellungenDB.del(aktid);
+        kuchenDB.setVorrat(bestellung.KuchenId, bestellung.Menge);
     }
 
     public List<String> getKuchenList()
@@ -296,6 +300,7 @@ public class DBAssistent : IDisposable
         if (disposing)
         {
             // Free other state (managed objects).
+            closeDataBase();
         }
         // Free your own state (unmanaged objects).
         // Set large fields to null.
