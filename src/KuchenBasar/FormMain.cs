@@ -1165,14 +1165,14 @@ namespace KuchenBasar {
     {
       int aktIndex = 0;
 
-      if (this.comboBoxBestellungenGaesteID.SelectedIndex == 0)
+      if (this.comboBoxBestellungenGaesteID.SelectedIndex <= 0)
       {
         MessageBox.Show("kein gültiger Gast");
         return false;
       }
       else
       {
-        if (this.comboBoxBestellungenKuchenID.SelectedIndex == 0)
+        if (this.comboBoxBestellungenKuchenID.SelectedIndex <= 0)
         {
           MessageBox.Show("kein gültiger Kuchen");
           return false;
@@ -1490,6 +1490,7 @@ namespace KuchenBasar {
       this.aktKuchenID = this.bestimmeDataGridViewIndex(this.dataGridViewKuchen);
       kuchenWerte = new KuchenWerte(this, dbAssistent);
       kuchenWerte.ShowDialog();
+      kuchenWerte.Dispose();
       this.refreshKuchenDaten();
     }
     // FormMain.buttonKuchenAendern_Click
@@ -1518,8 +1519,12 @@ namespace KuchenBasar {
       this.aktKuchenID = -1;
       kuchenWerte = new KuchenWerte(this, dbAssistent);
       kuchenWerte.ShowDialog();
-      // Unchecking fires CheckedChanged, which resets the ID to 0 and refreshes.
+      kuchenWerte.Dispose();
+      // Unchecking fires CheckedChanged, which resets the ID to 0 and refreshes, so the ID that
+      // the dialog left is set again before the last refresh.
+      int neueKuchenID = this.aktKuchenID;
       this.checkBoxKuchenFiltern.Checked = false;
+      this.aktKuchenID = neueKuchenID;
       this.refreshKuchenDaten();
     }
     // FormMain.buttonKuchenNeu_Click
@@ -1643,6 +1648,7 @@ namespace KuchenBasar {
       this.aktGaesteID = this.bestimmeDataGridViewIndex(this.dataGridViewGaeste);
       gaesteWerte = new GaesteWerte(this, dbAssistent);
       gaesteWerte.ShowDialog();
+      gaesteWerte.Dispose();
       this.refreshGaesteDaten();
     }
     // FormMain.buttonGaesteAendern_Click
@@ -1670,7 +1676,11 @@ namespace KuchenBasar {
       this.aktGaesteID = -1;
       gaesteWerte = new GaesteWerte(this, dbAssistent);
       gaesteWerte.ShowDialog();
+      gaesteWerte.Dispose();
+      // As for the cakes: unchecking the filter resets the ID, so the dialog's ID is set again.
+      int neueGaesteID = this.aktGaesteID;
       this.checkBoxGaesteFiltern.Checked = false;
+      this.aktGaesteID = neueGaesteID;
       this.refreshGaesteDaten();
     }
     // FormMain.buttonGaesteNeu_Click
@@ -1717,6 +1727,7 @@ namespace KuchenBasar {
 
       listeWerte = new KuchenBasarListe(this, dbAssistent);
       listeWerte.ShowDialog();
+      listeWerte.Dispose();
     }
     // FormMain.listeToolStripMenuItem_Click
 

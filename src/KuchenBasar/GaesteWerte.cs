@@ -263,7 +263,7 @@ namespace KuchenBasar
                 MessageBox.Show("Kurzname muß gefüllt werden");
                 result = false;
             }
-            else if (comboBoxEinrichtung.SelectedIndex == 0)
+            else if (comboBoxEinrichtung.SelectedIndex <= 0)
             {
                 MessageBox.Show("keine gültige Einrichtung");
                 result = false;

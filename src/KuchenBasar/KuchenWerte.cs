@@ -69,8 +69,6 @@ namespace KuchenBasar
                 comboBoxSorte.SelectedIndex = aktKuchen.Sorte;
 
                 Int32 tmpAnzahl = Convert.ToInt32(aktKuchen.Anzahl);
-                // Both NumericUpDowns keep the default range of 0 to 100, so a stored quantity or
-                // price above 100 throws here.
                 numericUpDownAnzahl.Value = tmpAnzahl;
 
                 decimal tmpPreis = Convert.ToDecimal(aktKuchen.Preis);
@@ -168,6 +166,7 @@ namespace KuchenBasar
             // numericUpDownAnzahl
             // 
             this.numericUpDownAnzahl.Location = new System.Drawing.Point(162, 245);
+            this.numericUpDownAnzahl.Maximum = new decimal(new int[] { 1000000000, 0, 0, 0 });
             this.numericUpDownAnzahl.Name = "numericUpDownAnzahl";
             this.numericUpDownAnzahl.Size = new System.Drawing.Size(203, 20);
             this.numericUpDownAnzahl.TabIndex = 6;
@@ -283,6 +282,7 @@ namespace KuchenBasar
             0,
             131072});
             this.numericUpDownPreis.Location = new System.Drawing.Point(162, 298);
+            this.numericUpDownPreis.Maximum = new decimal(new int[] { 1000000000, 0, 0, 0 });
             this.numericUpDownPreis.Name = "numericUpDownPreis";
             this.numericUpDownPreis.Size = new System.Drawing.Size(203, 20);
             this.numericUpDownPreis.TabIndex = 7;
@@ -348,7 +348,7 @@ namespace KuchenBasar
                 MessageBox.Show("Kurzname muß gefüllt werden");
                 result = false;
             }
-            else if (comboBoxSorte.SelectedIndex == 0)
+            else if (comboBoxSorte.SelectedIndex <= 0)
             {
                 MessageBox.Show("keine gültige Kuchensorte");
                 result = false;
