@@ -20,6 +20,7 @@ internal sealed class Basar : IDisposable
 {
     private readonly string alterOrdner = Environment.CurrentDirectory;
     private readonly string ordner = Path.Combine(Path.GetTempPath(), "kuchenbasar-" + Guid.NewGuid().ToString("N"));
+    private readonly string datei;
     private readonly Timer meldungsTimer = new Timer();
     public readonly List<string> Meldungen = new List<string>();
     public readonly FormMain Form;
@@ -27,17 +28,9 @@ internal sealed class Basar : IDisposable
     public Basar(Action<DBAssistent> vorbereiten = null)
     {
         Directory.CreateDirectory(ordner);
-        string datei = Path.Combine(ordner, "Kuchenbasar.mdb");
-        string schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Kuchenbasar.sql"));
+        datei = Path.Combine(ordner, "Kuchenbasar.mdb");
         SqliteConnection.CreateFile(datei);
-        using (SqliteConnection verbindung = new SqliteConnection("Data Source=" + datei))
-        {
-            verbindung.Open();
-            using (SqliteCommand befehl = new SqliteCommand(schema, verbindung))
-            {
-                befehl.ExecuteNonQuery();
-            }
-        }
+        Sql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Kuchenbasar.sql")));
         Environment.CurrentDirectory = ordner;
         if (vorbereiten != null)
         {
@@ -57,6 +50,19 @@ internal sealed class Basar : IDisposable
         meldungsTimer.Start();
         Form = new FormMain();
         Form.Show();
+    }
+
+    /// <summary>Changes the database file on a connection of its own, as another program would.</summary>
+    public void Sql(string befehle)
+    {
+        using (SqliteConnection verbindung = new SqliteConnection("Data Source=" + datei))
+        {
+            verbindung.Open();
+            using (SqliteCommand befehl = new SqliteCommand(befehle, verbindung))
+            {
+                befehl.ExecuteNonQuery();
+            }
+        }
     }
 
     public DBAssistent Db
@@ -146,6 +152,16 @@ internal static class Hilfe
     public static void Klick(Form dialog, string button)
     {
         Feld<Button>(dialog, button).PerformClick();
+    }
+
+    /// <summary>
+    /// Return in the combo box's text field, as after choosing with the arrow keys. Mono's
+    /// ComboBox then keeps the text but has no selected index.
+    /// </summary>
+    public static void Eingabetaste(ComboBox comboBox)
+    {
+        TextBox textfeld = Feld<TextBox>(comboBox, "textbox_ctrl");
+        typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(textfeld, new object[] { new KeyPressEventArgs('\r') });
     }
 
     public static void Schreibe(Form dialog, string textBox, string text)

@@ -61,6 +61,16 @@ public class BestellungenTests
     }
 
     [Fact]
+    public void Lesen_EinerFehlendenBestellungSperrtKeineWeitereAbfrage()
+    {
+        using (Basar basar = new Basar(Basis))
+        {
+            Assert.ThrowsAny<Exception>(() => basar.Db.getBestellung(9));
+            Assert.Single(basar.Db.getBestellungenTabelle().Rows);
+        }
+    }
+
+    [Fact]
     public void Neu_LegtEineLeereBestellungAnUndWaehltSie()
     {
         using (Basar basar = new Basar(Basis))
@@ -108,6 +118,12 @@ public class BestellungenTests
             basar.Klick("buttonBestellungenNeu");
             basar.Klick("buttonBestellungenSpeichern");
             Gast(basar).SelectedIndex = 1;
+            Hilfe.Eingabetaste(Gast(basar));
+            basar.Klick("buttonBestellungenSpeichern");
+            Gast(basar).SelectedIndex = 1;
+            basar.Klick("buttonBestellungenSpeichern");
+            Kuchen(basar).SelectedIndex = 2;
+            Hilfe.Eingabetaste(Kuchen(basar));
             basar.Klick("buttonBestellungenSpeichern");
             Kuchen(basar).SelectedIndex = 2;
             basar.Klick("buttonBestellungenSpeichern");
@@ -115,7 +131,8 @@ public class BestellungenTests
             Preis(basar).Value = 0;
             basar.Klick("buttonBestellungenSpeichern");
 
-            Assert.Equal(new[] { "kein gültiger Gast", "kein gültiger Kuchen", "Menge darf nicht 0 sein", "Preis darf nicht 0.00 sein" }, basar.Meldungen);
+            Assert.Equal(new[] { "kein gültiger Gast", "kein gültiger Gast", "kein gültiger Kuchen", "kein gültiger Kuchen", "Menge darf nicht 0 sein",
+                                 "Preis darf nicht 0.00 sein" }, basar.Meldungen);
             Assert.Equal(0, basar.Db.getBestellung(2).KuchenId);
             Assert.Equal(8, basar.Db.getVorratKuchen(2));
         }
@@ -150,6 +167,8 @@ public class BestellungenTests
 
             Assert.Equal(new[] { "Bert" }, basar.Spalte("Bestellungen", "Gast"));
             Assert.Equal(0, basar.Db.getGaesteBestellungenGesamt(1));
+            // The deleted piece of Kirsch is back in stock.
+            Assert.Equal(8, basar.Db.getVorratKuchen(2));
         }
     }
 

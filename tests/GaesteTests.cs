@@ -36,6 +36,22 @@ public class GaesteTests
     }
 
     [Fact]
+    public void Auswahl_EinesInzwischenGeloeschtenGastesLaesstDieFelderStehen()
+    {
+        using (Basar basar = new Basar(ZweiGaeste))
+        {
+            basar.Reiter("Gaeste");
+            basar.Db.deleteGaeste(2);
+            basar.Waehle("Gaeste", 1);
+
+            Assert.Null(basar.Db.getGaeste(2));
+            Assert.Equal("Anna", basar.Feld<TextBox>("textBoxGaesteKurzName").Text);
+            // The reader of the missing guest is closed, so the shared command runs again.
+            Assert.Single(basar.Db.getGaesteTabelle().Rows);
+        }
+    }
+
+    [Fact]
     public void Neu_LegtDenGastAnUndZeigtIhn()
     {
         using (Basar basar = new Basar())
@@ -74,12 +90,15 @@ public class GaesteTests
                 Hilfe.Klick(dialog, "buttonSpeichern");
                 Hilfe.Schreibe(dialog, "textBoxKurzname", "EvaM");
                 Hilfe.Klick(dialog, "buttonSpeichern");
+                Hilfe.Feld<ComboBox>(dialog, "comboBoxEinrichtung").SelectedIndex = 2;
+                Hilfe.Eingabetaste(Hilfe.Feld<ComboBox>(dialog, "comboBoxEinrichtung"));
+                Hilfe.Klick(dialog, "buttonSpeichern");
                 Assert.True(dialog.Visible);
                 Hilfe.Klick(dialog, "buttonAbbruch");
             });
             basar.Klick("buttonGaesteNeu");
 
-            Assert.Equal(new[] { "Name muß gefüllt werden", "Kurzname muß gefüllt werden", "keine gültige Einrichtung" }, basar.Meldungen);
+            Assert.Equal(new[] { "Name muß gefüllt werden", "Kurzname muß gefüllt werden", "keine gültige Einrichtung", "keine gültige Einrichtung" }, basar.Meldungen);
             Assert.Equal(0, basar.Grid("Gaeste").RowCount);
         }
     }

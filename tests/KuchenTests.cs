@@ -40,6 +40,37 @@ public class KuchenTests
     }
 
     [Fact]
+    public void Auswahl_EinesInzwischenGeloeschtenKuchensLaesstDieFelderStehen()
+    {
+        using (Basar basar = new Basar(ZweiKuchen))
+        {
+            basar.Reiter("Kuchen");
+            basar.Db.deleteKuchen(2);
+            basar.Waehle("Kuchen", 1);
+
+            Assert.Null(basar.Db.getKuchen(2));
+            Assert.Equal("Apfel", basar.Feld<TextBox>("textBoxKuchenKurzName").Text);
+            Assert.Single(basar.Db.getKuchenTabelle().Rows);
+        }
+    }
+
+    [Fact]
+    public void Sorten_WerdenNachEinemLesefehlerNeuGelesen()
+    {
+        using (Basar basar = new Basar())
+        {
+            // A kind without a name, which a table without NOT NULL can hold.
+            basar.Sql("DROP TABLE Sorten; CREATE TABLE Sorten (ID INTEGER PRIMARY KEY, backwarensorte TEXT); " +
+                      "INSERT INTO Sorten VALUES (0, '-'), (1, 'Torte'), (2, NULL);");
+            Assert.Throws<InvalidCastException>(() => basar.Db.getSortenList());
+            Assert.Empty(basar.Db.getKuchenTabelle().Rows);
+
+            basar.Sql("UPDATE Sorten SET backwarensorte = 'Gebäck' WHERE ID = 2;");
+            Assert.Equal(new[] { "-", "Torte", "Gebäck" }, basar.Db.getSortenList());
+        }
+    }
+
+    [Fact]
     public void Neu_LegtDenKuchenAnUndZeigtIhn()
     {
         using (Basar basar = new Basar())
@@ -87,6 +118,9 @@ public class KuchenTests
                 Hilfe.Schreibe(dialog, "textBoxKurzName", "Mohn");
                 Hilfe.Klick(dialog, "buttonSpeichern");
                 Hilfe.Feld<ComboBox>(dialog, "comboBoxSorte").SelectedIndex = 1;
+                Hilfe.Eingabetaste(Hilfe.Feld<ComboBox>(dialog, "comboBoxSorte"));
+                Hilfe.Klick(dialog, "buttonSpeichern");
+                Hilfe.Feld<ComboBox>(dialog, "comboBoxSorte").SelectedIndex = 1;
                 Hilfe.Klick(dialog, "buttonSpeichern");
                 Hilfe.Feld<NumericUpDown>(dialog, "numericUpDownAnzahl").Value = 5;
                 Hilfe.Feld<NumericUpDown>(dialog, "numericUpDownPreis").Value = 0.05m;
@@ -97,7 +131,7 @@ public class KuchenTests
             basar.Klick("buttonKuchenNeu");
 
             Assert.Equal(new[] { "Anbieter muß gefüllt werden", "Kurzname muß gefüllt werden", "keine gültige Kuchensorte",
-                                 "Anzahl darf nicht 0 sein", "Preis darf nicht 0.00 sein" }, basar.Meldungen);
+                                 "keine gültige Kuchensorte", "Anzahl darf nicht 0 sein", "Preis darf nicht 0.00 sein" }, basar.Meldungen);
             Assert.Equal(0, basar.Grid("Kuchen").RowCount);
         }
     }

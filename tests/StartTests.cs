@@ -70,6 +70,21 @@ public class StartTests
     }
 
     [Fact]
+    public void Dispose_SchliesstDieDatenbank()
+    {
+        using (Basar basar = new Basar())
+        {
+            DBAssistent db = new DBAssistent();
+            using (db)
+            {
+                Assert.Empty(db.getGaesteTabelle().Rows);
+            }
+
+            Assert.ThrowsAny<System.Exception>(() => db.getGaesteTabelle());
+        }
+    }
+
+    [Fact]
     public void Info_ZeigtDieMeldungDesProgramms()
     {
         using (Basar basar = new Basar())
